@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Video;
+using UnityEngine.SceneManagement;
+
+public class stop : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(this.gameObject.GetComponent<VideoPlayer>().time >= 13)
+        {
+            SceneManager.LoadScene("Level two");
+        }
+    }
+}
