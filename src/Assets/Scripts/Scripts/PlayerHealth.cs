@@ -22,6 +22,7 @@ public class PlayerHealth : MonoBehaviour
     void Start()
     {
         state = State.Alive;
+        Time.timeScale = 1;
     }
     
     // Update is called once per frame
