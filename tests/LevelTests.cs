@@ -71,9 +71,7 @@ public class LevelTests : Game
     public void ObstaclesShowWhileThePlayerIsInTheirZone()
     {
         Level();
-        GameObject other = new GameObject("Other", typeof(Rigidbody2D), typeof(Collider2D));
-        other.GetComponent<Rigidbody2D>().gravityScale = 0;
-        PlaceAt(other, 70, 1);
+        Stranger(70, 1);
         Run(2);
         Assert.False(Scenes.Find("ObstacleOne").activeSelf);
 
@@ -131,8 +129,7 @@ public class LevelTests : Game
     public void TheButtonTakesShotsAndThePlayerOnly()
     {
         Level();
-        GameObject other = new GameObject("Other", typeof(Collider2D));
-        PlaceAt(other, 32, 1);
+        Stranger(32, 1);
         Run(2);
         Assert.False(Get<ShotCheck>("ShotButton").buttonActivated);
 

@@ -178,9 +178,7 @@ public class PlayerTests : Game
     public void ACheckpointRecordsOnlyThePlayersFirstPass()
     {
         Level();
-        GameObject other = new GameObject("Other", typeof(Rigidbody2D), typeof(Collider2D), typeof(movement));
-        PlaceAt(other, 20, 1);
-        other.GetComponent<Rigidbody2D>().gravityScale = 0;
+        Stranger(20, 1).AddComponent<movement>().enabled = false;
         Run(2);
         Assert.False(Get<RespawnPoint>("Checkpoint20").set);
 
