@@ -7,7 +7,13 @@ using UnityEngine.UI;
 using UnityEngine.Video;
 
 // Plays the engine's part: each line read is one frame's held keys, led by a count of frames to hold them,
-// or the name of a button to click; after it, one line of state.
+// or the name of a button to click; after it, one line of state. Two numbers given as arguments start the
+// level's player as a playtester who has spent that many jumps and sprints.
+if (args.Length == 2)
+{
+    Scenes.JumpsUsed = int.Parse(args[0]);
+    Scenes.SprintsUsed = int.Parse(args[1]);
+}
 Scenes.Register();
 Engine.Load("Menu");
 string line;
@@ -50,6 +56,7 @@ static string State()
     {
         movement move = player.GetComponent<movement>();
         state.Add($"pos {player.transform.position} vel {player.GetComponent<Rigidbody2D>().velocity} health {player.GetComponent<PlayerHealth>().health}");
+        state.Add($"camera {Scenes.Find("Camera").transform.position.x:0.00}");
         state.Add($"run {move.runSpeed}{(move.sprint ? " sprinting" : "")} gravity {player.GetComponent<Rigidbody2D>().gravityScale}");
         state.Add("bars " + string.Join("/", new[] { "HealthBar", "JumpBar", "SprintBar" }.Select(bar => Scenes.Find(bar).GetComponent<RectTransform>().sizeDelta.y)));
         state.Add(Scenes.Find("PauseMenu").activeSelf ? "paused" : "");

@@ -12,6 +12,10 @@ public static class Scenes
 {
     public const int Ground = 8;
 
+    // A playtester's jumps and sprints already spent, as the level's player starts with them.
+    public static int JumpsUsed;
+    public static int SprintsUsed;
+
     public static void Register()
     {
         Engine.Scenes["Menu"] = Menu;
@@ -90,6 +94,10 @@ public static class Scenes
     // a pit with a moving platform over a fall zone, a flat, an obstacle zone, a smashable block, the end.
     static void Level()
     {
+        // The bars come first, so that they start from the player's values before a playtester's are applied.
+        GameObject healthBar = Make("HealthBar", -8, 5, typeof(RectTransform), typeof(HealthBar));
+        GameObject jumpBar = Make("JumpBar", -8, 4, typeof(RectTransform), typeof(Jump_Power));
+        GameObject sprintBar = Make("SprintBar", -8, 3, typeof(RectTransform), typeof(Spring_power));
         GameObject player = Box(Make("Player", 0, 1), 1, 2);
         player.tag = "Player";
         Rigidbody2D body = player.AddComponent<Rigidbody2D>();
@@ -110,6 +118,11 @@ public static class Scenes
         move.gravityIncreased = 0.5f;
         move.runSpeedIncrease = 10;
         move.runSpeedDecrease = 12;
+        move.jumping_bar = jumpBar;
+        move.sprint_bar = sprintBar;
+        move.playtester_used = JumpsUsed + SprintsUsed > 0;
+        move.jumps_used = JumpsUsed;
+        move.sprints_used = SprintsUsed;
         Respawner respawner = player.AddComponent<Respawner>();
         Shooting shooting = player.AddComponent<Shooting>();
         shooting.animator = animator;
@@ -165,10 +178,8 @@ public static class Scenes
         end.video = new GameObject("EndVideo", typeof(VideoPlayer), typeof(stop));
         end.canvas = new GameObject("Canvas");
 
-        Make("HealthBar", -8, 5, typeof(RectTransform), typeof(HealthBar)).GetComponent<HealthBar>().Player = player;
-        move.jumping_bar = Make("JumpBar", -8, 4, typeof(RectTransform), typeof(Jump_Power));
+        healthBar.GetComponent<HealthBar>().Player = player;
         move.jumping_bar.GetComponent<Jump_Power>().Player = player;
-        move.sprint_bar = Make("SprintBar", -8, 3, typeof(RectTransform), typeof(Spring_power));
         move.sprint_bar.GetComponent<Spring_power>().Player = player;
 
         CameraFollow camera = Make("Camera", 0, 2).AddComponent<CameraFollow>();

@@ -110,6 +110,8 @@ public class PlayerTests : Game
         Assert.Equal(2, Body.gravityScale);
         Assert.Equal(22, Movement.runSpeed);
         Assert.False(Movement.playtester_used);
+        Assert.Equal(800, Bar("JumpBar"));
+        Assert.Equal(700, Bar("SprintBar"));
     }
 
     [Fact]
