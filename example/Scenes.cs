@@ -51,7 +51,7 @@ public static class Scenes
 
     static GameObject Box(GameObject owner, float width, float height, bool trigger = false)
     {
-        Collider2D box = owner.AddComponent<Collider2D>();
+        BoxCollider2D box = owner.AddComponent<BoxCollider2D>();
         box.size = new Vector2(width, height);
         box.isTrigger = trigger;
         return owner;

@@ -45,7 +45,7 @@ public abstract class Game
     // A body that is neither the player nor a shot, staying where it is put.
     protected static GameObject Stranger(float x, float y)
     {
-        GameObject stranger = new GameObject("Stranger", typeof(Collider2D), typeof(Rigidbody2D));
+        GameObject stranger = new GameObject("Stranger", typeof(BoxCollider2D), typeof(Rigidbody2D));
         stranger.GetComponent<Rigidbody2D>().gravityScale = 0;
         PlaceAt(stranger, x, y);
         return stranger;

@@ -18,17 +18,24 @@ namespace UnityEngine
         public void MoveRotation(float angle) => transform.rotation = Quaternion.Euler(0, 0, angle);
     }
 
-    // A box centred on its transform.
-    public class Collider2D : Behaviour
+    // The base of all colliders; each is a box centred on its transform.
+    public abstract class Collider2D : Behaviour
     {
-        public Vector2 size = new Vector2(1, 1);
         public bool isTrigger;
 
-        internal Vector2 min => (Vector2)transform.position + size * -0.5f;
-        internal Vector2 max => (Vector2)transform.position + size * 0.5f;
+        internal abstract Vector2 extent { get; }
+        internal Vector2 min => (Vector2)transform.position + extent * -0.5f;
+        internal Vector2 max => (Vector2)transform.position + extent * 0.5f;
 
         internal bool Touches(Collider2D other) =>
             min.x <= other.max.x + 1e-4f && other.min.x <= max.x + 1e-4f && min.y <= other.max.y + 1e-4f && other.min.y <= max.y + 1e-4f;
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1, 1);
+
+        internal override Vector2 extent => size;
     }
 
     public class Collision2D
@@ -116,7 +123,7 @@ namespace UnityEngine
                 Collider2D[] below = Engine.Live<Collider2D>().Where(c => c.gameObject != body.gameObject && !c.isTrigger && c.max.y <= startY && c.Touches(box)).ToArray();
                 if (below.Length > 0)
                 {
-                    transform.position = new Vector3(transform.position.x, below.Max(c => c.max.y) + box.size.y / 2, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, below.Max(c => c.max.y) + box.extent.y / 2, transform.position.z);
                     body.velocity.y = 0;
                 }
             }
