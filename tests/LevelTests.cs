@@ -33,6 +33,11 @@ public class LevelTests : Game
         Assert.Equal(80, Health.health);
         Assert.True(Get<LineRenderer>("Laser").enabled);
         Assert.Equal(6, Get<LineRenderer>("Laser").GetPosition(0).y);
+        Player.GetComponent<Respawner>().enabled = false;
+        Run(10);
+        Assert.Equal(80, Health.health);
+        Run(50);
+        Assert.Equal(60, Health.health);
     }
 
     [Fact]

@@ -117,7 +117,7 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime => 0.02f;
-        internal static float time;
+        public static float time { get; internal set; }
     }
 
     public class WaitForSeconds

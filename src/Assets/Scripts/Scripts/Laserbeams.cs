@@ -75,9 +75,10 @@ public class Laserbeams : MonoBehaviour
 
                 }
             }
-            if (player != null)
+            if (player != null && Time.time >= timer)
             {
                 player.take_damage(damage);
+                timer = Time.time + 1f; // the beam hurts at most once a second
 
                 linerender.SetPosition(0, Laser_point.position);
                 linerender.SetPosition(1, Laser_end.position);
