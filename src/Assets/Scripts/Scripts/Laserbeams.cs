@@ -29,7 +29,7 @@ public class Laserbeams : MonoBehaviour
     {
         if (static_laser == false)
         {
-            StartCoroutine(GigaCastLaser(laserCastInterval));
+            StartCoroutine(CastLaser(laserCastInterval));
 
         }
         if (static_laser == true)
@@ -42,19 +42,19 @@ public class Laserbeams : MonoBehaviour
         }
     }
 
-    public IEnumerator GigaCastLaser(float i)
+    public IEnumerator CastLaser(float interval)
     {
         if (shootLaser == true)
         {
             linerender.enabled = true;
             Shoot_Laser();
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(interval);
             shootLaser = false;
         }
         else if (shootLaser == false)
         {
             linerender.enabled = false;
-            yield return new WaitForSeconds(i);
+            yield return new WaitForSeconds(interval);
             shootLaser = true;
 
         }
