@@ -44,7 +44,7 @@ public class PlayerHealth : MonoBehaviour
         }
     }
     
-    public void resPawn(Transform spawn_position)
+    public void Respawn(Transform spawn_position)
     {
         state = State.Alive;
 

@@ -37,7 +37,7 @@ public class Respawner : MonoBehaviour
             {
                 break;
             }
-            gameObject.GetComponent<PlayerHealth>().resPawn(pos);
+            gameObject.GetComponent<PlayerHealth>().Respawn(pos);
             gameObject.transform.position += new Vector3(spawnOffsetX, spawnOffsetY, 0);
             gameObject.GetComponent<Rigidbody2D>().gravityScale = GravityScale;
             gameObject.GetComponent<movement>().runSpeed = MoveSpeed;
